@@ -63,8 +63,14 @@ namespace CreateFileORD.Tests
                 else if (form != null && !acted)
                 {
                     acted = true;
-                    act(form);
-                    Push(form, "buttonClose");
+                    try
+                    {
+                        act(form);
+                    }
+                    finally
+                    {
+                        Push(form, "buttonClose");
+                    }
                 }
             };
             Application.Idle += idle;
@@ -121,14 +127,17 @@ namespace CreateFileORD.Tests
             string output = KeyIn(form =>
             {
                 form.comboBoxProject.Text = typed;
+                ((ComboBox)form.Controls["comboBoxDiscipline"]).SelectedItem = "ROADWAY";
+                ((ComboBox)form.Controls["comboBoxCounty"]).SelectedItem = "Hillsborough";
                 Push(form, "buttonCreate");
                 next = form.outputFilename;
             });
-            Assert.True(File.Exists(typed + @"\MSEWallGeo01.dgn"));
-            Assert.Contains("active: " + typed + "\\MSEWallGeo01.dgn\nkey-in: geocoordinate assign FL83-NF\n", output);
-            Assert.Equal(typed + @"\MSEWallGeo02.dgn", next);
+            Assert.True(File.Exists(typed + @"\DsgnRd01.dgn"));
+            Assert.Contains("active: " + typed + "\\DsgnRd01.dgn\nkey-in: geocoordinate assign FL83-WF\n", output);
+            Assert.Equal(typed + @"\DsgnRd02.dgn", next);
             Settings.Default.Reload();
             Assert.Equal(project + "|" + typed, Settings.Default.activeProjectList);
+            Assert.Equal("ROADWAY", Settings.Default.activeDiscipline);
         }
 
         [Fact]

@@ -82,9 +82,18 @@ namespace CreateFileGUI
             comboBox.SelectedIndex = Math.Max(comboBox.FindStringExact(text), 0);
         }
 
-        private XElement SelectedDiscipline()
+        private XElement SelectedFileGroup()
         {
-            return data.Elements("Discipline").ElementAt(comboBoxDiscipline.SelectedIndex);
+            return data.Elements("Discipline").ElementAt(comboBoxDiscipline.SelectedIndex)
+                .Elements("FileGroup").ElementAt(comboBoxFileGroup.SelectedIndex);
+        }
+
+        /// <summary>
+        /// Read from the data by row: the grid makes a new row current before its cells hold values.
+        /// </summary>
+        private XElement SelectedFileType()
+        {
+            return SelectedFileGroup().Elements("FileType").ElementAt(dataGridViewFileType.CurrentRow.Index);
         }
 
         /// <summary>
@@ -92,7 +101,7 @@ namespace CreateFileGUI
         /// </summary>
         private void UpdateOutputFilename()
         {
-            outputFilename = comboBoxProject.Text + @"\" + dataGridViewFileType.CurrentRow.Cells[0].Value + sequenceNumber.ToString("00") + ".dgn";
+            outputFilename = comboBoxProject.Text + @"\" + (string)SelectedFileType().Attribute("Name") + sequenceNumber.ToString("00") + ".dgn";
             textBoxOutput.Text = outputFilename;
         }
 
@@ -104,7 +113,7 @@ namespace CreateFileGUI
         private void comboBoxDiscipline_SelectedIndexChanged(object sender, EventArgs e)
         {
             comboBoxFileGroup.Items.Clear();
-            comboBoxFileGroup.Items.AddRange(Names(SelectedDiscipline(), "FileGroup"));
+            comboBoxFileGroup.Items.AddRange(Names(data.Elements("Discipline").ElementAt(comboBoxDiscipline.SelectedIndex), "FileGroup"));
             comboBoxFileGroup.SelectedIndex = 0;
         }
 
@@ -114,8 +123,8 @@ namespace CreateFileGUI
             if (comboBoxFileGroup.SelectedIndex < 0)
                 return;
             dataGridViewFileType.Rows.Clear();
-            foreach (XElement type in SelectedDiscipline().Elements("FileGroup").ElementAt(comboBoxFileGroup.SelectedIndex).Elements("FileType"))
-                dataGridViewFileType.Rows[dataGridViewFileType.Rows.Add((string)type.Attribute("Name"), (string)type.Attribute("Description"))].Tag = type;
+            foreach (XElement type in SelectedFileGroup().Elements("FileType"))
+                dataGridViewFileType.Rows.Add((string)type.Attribute("Name"), (string)type.Attribute("Description"));
             dataGridViewFileType.CurrentCell = dataGridViewFileType.Rows[0].Cells[0];
         }
 
@@ -123,7 +132,7 @@ namespace CreateFileGUI
         {
             if (dataGridViewFileType.CurrentRow == null)
                 return;
-            XElement type = (XElement)dataGridViewFileType.CurrentRow.Tag;
+            XElement type = SelectedFileType();
             seedFilename = Path.Combine(dataFolder, (string)type.Attribute("Seed"));
             textBoxAction.Text = (string)type.Attribute("Action");
             UpdateOutputFilename();
