@@ -337,6 +337,7 @@ namespace CreateFileORD
                         WorkSetStatus status = dgnWorkSetInfo.Write(targetFile);
 
                         targetFile.SetFullSaveFlag();
+                        targetFile.ProcessChanges(DgnSaveReason.ApplInitiated);
                         targetFile.Release();
 
                     }

@@ -216,6 +216,7 @@ namespace CreateFileORD.Tests
             Assert.True(KeyinCommands.CreateWorksetFile(seed, output, workset));
             Assert.Equal("seed", File.ReadAllText(output));
             Assert.False(new FileInfo(output).IsReadOnly);
+            Assert.Contains("workset info written: " + output + " from " + workset + "\n", host.ToString());
         }
     }
 }

@@ -22,6 +22,11 @@ namespace Bentley.DgnPlatformNET
         Success
     }
 
+    public enum DgnSaveReason
+    {
+        ApplInitiated
+    }
+
     public static class ConfigurationManager
     {
         public static string GetVariable(string name)
@@ -49,6 +54,7 @@ namespace Bentley.DgnPlatformNET
     {
         internal string FileName;
         internal bool Loaded;
+        internal string WorkSetSource;
 
         internal DgnFile(string fileName)
         {
@@ -74,9 +80,24 @@ namespace Bentley.DgnPlatformNET
         {
         }
 
+        /// <summary>
+        /// Saves the changes: workset info written since the last save reaches the file here.
+        /// </summary>
+        public StatusInt ProcessChanges(DgnSaveReason reason)
+        {
+            if (WorkSetSource != null)
+                Console.WriteLine("workset info written: " + FileName + " from " + WorkSetSource);
+            WorkSetSource = null;
+            return StatusInt.Success;
+        }
+
+        /// <summary>
+        /// Changes that were not saved are lost.
+        /// </summary>
         public void Release()
         {
             Loaded = false;
+            WorkSetSource = null;
         }
     }
 
@@ -94,9 +115,12 @@ namespace Bentley.DgnPlatformNET
             return new DgnWorkSetInfo { source = file.FileName };
         }
 
+        /// <summary>
+        /// Held in memory until the target's changes are saved.
+        /// </summary>
         public WorkSetStatus Write(DgnFile target)
         {
-            Console.WriteLine("workset info written: " + target.FileName + " from " + source);
+            target.WorkSetSource = source;
             return WorkSetStatus.Success;
         }
     }
