@@ -46,6 +46,7 @@ namespace CreateFileORD
             Utilities.ComApp.CadInputQueue.SendCommand("qcinspector qcstop", false);
 
             createFile.ShowDialog();
+            createFile.Dispose();
         }
 
         /// <summary>
