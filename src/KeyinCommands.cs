@@ -84,14 +84,14 @@ namespace CreateFileORD
         /// </summary>
         private static void CreateFileButtonPushed(object sender, CustomEventArgs e)
         {
-            FormCreateFile mesWallForm = ((FormCreateFile)sender);
+            FormCreateFile createFileForm = (FormCreateFile)sender;
 
             //Get current variable settings from guid form.
             string description = string.Empty;
             string author = Bentley.DgnPlatformNET.ConfigurationManager.GetVariable("CONNECTUSER_NAME");
             string company = Bentley.DgnPlatformNET.ConfigurationManager.GetVariable("CONNECTUSER_ORGANIZATION");
 
-            foreach (Control ctl in mesWallForm.Controls)
+            foreach (Control ctl in createFileForm.Controls)
             {
                 //Save project list, Despline, & File Group in user settings
                 switch (ctl.Name)
@@ -137,22 +137,22 @@ namespace CreateFileORD
             // or fails.
             Properties.Settings.Default.Save();
 
-            if (mesWallForm.buttonTypePushed == "create")
+            if (createFileForm.buttonTypePushed == "create")
             {
-                FileInfo fileOut = new FileInfo(mesWallForm.outputFilename);
+                FileInfo fileOut = new FileInfo(createFileForm.outputFilename);
                 bool canWrite = true;
                 if (fileOut.Exists)
                 {
                     // Paths are compared without regard to case, so the active file is never
                     // overwritten.
-                    if (mesWallForm.outputFilename.ToLower() == Utilities.ComApp.ActiveDesignFile.FullName.ToLower())
+                    if (createFileForm.outputFilename.ToLower() == Utilities.ComApp.ActiveDesignFile.FullName.ToLower())
                     {
                         MessageBox.Show("Can not overwrite current open design file");
                         canWrite = false;
                     }
                     else
                     {
-                        DialogResult dr = MessageBox.Show("File: " + mesWallForm.outputFilename + " already exists. Would you like to replace file?", "File Exists", MessageBoxButtons.OKCancel);
+                        DialogResult dr = MessageBox.Show("File: " + createFileForm.outputFilename + " already exists. Would you like to replace file?", "File Exists", MessageBoxButtons.OKCancel);
                         if (dr == DialogResult.OK)
                         {
                             canWrite = true;
@@ -168,36 +168,36 @@ namespace CreateFileORD
                 {
                     bool fileFlag = false;
                     //Copy the file instead of replacing it.  This will keep EC on the models.
-                    fileFlag = CopyFile(mesWallForm.seedFilename, mesWallForm.outputFilename);
+                    fileFlag = CopyFile(createFileForm.seedFilename, createFileForm.outputFilename);
                     //Now update the GEO coordinates and model name designation of the open file
                     if (fileFlag)
                     {
                         // Makes the copy the active file so the queued geocoordinate command
                         // applies to it and not to the previous file.
-                        Bentley.MstnPlatformNET.Session.Instance.NewDesignFile(mesWallForm.outputFilename);
+                        Bentley.MstnPlatformNET.Session.Instance.NewDesignFile(createFileForm.outputFilename);
                         Bentley.DgnPlatformNET.DgnFile outputfile = Bentley.MstnPlatformNET.Session.Instance.GetActiveDgnFile();
-                        string coordinate = mesWallForm.comboBoxCoordinateSystem.Text;
+                        string coordinate = createFileForm.comboBoxCoordinateSystem.Text;
                         Utilities.ComApp.CadInputQueue.SendCommand("geocoordinate assign " + coordinate, false);
                         //Increment the sequence counter
-                        mesWallForm.IncrementSequenceNumber();
+                        createFileForm.IncrementSequenceNumber();
                     }
                 }
             }
-            else if (mesWallForm.buttonTypePushed == "createopen")
+            else if (createFileForm.buttonTypePushed == "createopen")
             {
                 //Produce file name to save new file
-                FileInfo fileOut = new FileInfo(mesWallForm.outputFilename);
+                FileInfo fileOut = new FileInfo(createFileForm.outputFilename);
                 bool canWrite = true;
                 if (fileOut.Exists)
                 {
-                    if (mesWallForm.outputFilename.ToLower() == Utilities.ComApp.ActiveDesignFile.FullName.ToLower())
+                    if (createFileForm.outputFilename.ToLower() == Utilities.ComApp.ActiveDesignFile.FullName.ToLower())
                     {
                         MessageBox.Show("Can not overwrite current open design file");
                         canWrite = false;
                     }
                     else
                     {
-                        DialogResult dr = MessageBox.Show("File: " + mesWallForm.outputFilename + " already exists. Would you like to replace file?", "File Exists", MessageBoxButtons.OKCancel);
+                        DialogResult dr = MessageBox.Show("File: " + createFileForm.outputFilename + " already exists. Would you like to replace file?", "File Exists", MessageBoxButtons.OKCancel);
                         if (dr == DialogResult.OK)
                         {
                             canWrite = true;
@@ -211,7 +211,7 @@ namespace CreateFileORD
 
                 if (canWrite)
                 {
-                    string projpath = mesWallForm.comboBoxProject.Text;
+                    string projpath = createFileForm.comboBoxProject.Text;
 
                     // The project folder's parent and its last segment name the workset file, e.g.
                     // "C:\Projects\22049555201" gives "C:\Projects\22049555201.dgnws". A path
@@ -222,10 +222,10 @@ namespace CreateFileORD
 
                     if (index >= 0)
                     {
-                        string fld = mesWallForm.comboBoxProject.Text.Substring(0, index);
+                        string fld = createFileForm.comboBoxProject.Text.Substring(0, index);
                         projpath = projpath.Replace(fld, string.Empty).Replace("\\", string.Empty);
 
-                        worksetfile = CreateWorksetFile(mesWallForm.seedFilename, mesWallForm.outputFilename, fld + @"\" + projpath + ".dgnws");
+                        worksetfile = CreateWorksetFile(createFileForm.seedFilename, createFileForm.outputFilename, fld + @"\" + projpath + ".dgnws");
 
                     }
 
@@ -233,24 +233,24 @@ namespace CreateFileORD
                     // is only opened. Otherwise the file is built from the seed.
                     if (worksetfile)
                     {
-                            Bentley.Interop.MicroStationDGN.DesignFile df = Utilities.ComApp.OpenDesignFile(mesWallForm.outputFilename, false, MsdV7Action.msdV7ActionAskUser);
+                            Bentley.Interop.MicroStationDGN.DesignFile df = Utilities.ComApp.OpenDesignFile(createFileForm.outputFilename, false, MsdV7Action.msdV7ActionAskUser);
                             df.Title = description;
                             df.Author = author;
                             df.Company = company;
                     }
                     else
                     {
-                        Bentley.Interop.MicroStationDGN.DesignFile df = Utilities.ComApp.CreateDesignFile(mesWallForm.seedFilename, mesWallForm.outputFilename, true);
+                        Bentley.Interop.MicroStationDGN.DesignFile df = Utilities.ComApp.CreateDesignFile(createFileForm.seedFilename, createFileForm.outputFilename, true);
                         df.Title = description;
                         df.Author = author;
                         df.Company = company;
                     }
 
                     //Increment the sequence counter
-                     mesWallForm.IncrementSequenceNumber();
+                     createFileForm.IncrementSequenceNumber();
 
 
-                    string actionCommand = mesWallForm.textBoxAction.Text;
+                    string actionCommand = createFileForm.textBoxAction.Text;
                     string[] actionArg = actionCommand.Split(new char[] { ';' });
                     if (actionArg.Length > 0)
                     {
@@ -278,13 +278,13 @@ namespace CreateFileORD
                     //Now update the GEO coordinates and model name designation of the open file
                     foreach (Bentley.Interop.MicroStationDGN.ModelReference model in Utilities.ComApp.ActiveDesignFile.Models)
                     {
-                        string coordinate = mesWallForm.comboBoxCoordinateSystem.Text;
+                        string coordinate = createFileForm.comboBoxCoordinateSystem.Text;
                         Utilities.ComApp.CadInputQueue.SendCommand("geocoordinate assign " + coordinate, false);
                     }
 
                 }
             }
-            else if(mesWallForm.buttonTypePushed == "close")
+            else if(createFileForm.buttonTypePushed == "close")
             {
 
                 // Restarts the QC inspector that was stopped when the dialog opened.
