@@ -312,24 +312,20 @@ namespace CreateFileORD
                     fileInfo.IsReadOnly = false;
 
                     DgnDocument docworkset = Bentley.DgnPlatformNET.DgnDocument.CreateForLocalFile(worksetFilename);
-                    DgnFileOpenMode openworkset = DgnFileOpenMode.ReadOnly;
-                    DgnFileOwner worksetfileOwner = DgnFile.Create(docworkset, openworkset);
+                    DgnFileOwner worksetfileOwner = DgnFile.Create(docworkset, DgnFileOpenMode.ReadOnly);
 
                     StatusInt open;
                     DgnFile targetWorksetfile = worksetfileOwner.DgnFile;
                     targetWorksetfile.LoadDgnFile(out open);
 
-                    DgnFile targetSeedFile = worksetfileOwner.DgnFile;
-
                     // The workset info is read from the .dgnws file. If none is found the output
                     // remains a plain seed copy, and the method still returns true.
-                    if (DgnWorkSetInfo.ExistsOnDgnFile(targetSeedFile))
+                    if (DgnWorkSetInfo.ExistsOnDgnFile(targetWorksetfile))
                     {
-                        DgnWorkSetInfo dgnWorkSetInfo = DgnWorkSetInfo.ExtractFromDgnFile(targetSeedFile);
+                        DgnWorkSetInfo dgnWorkSetInfo = DgnWorkSetInfo.ExtractFromDgnFile(targetWorksetfile);
 
                         DgnDocument doc = Bentley.DgnPlatformNET.DgnDocument.CreateForLocalFile(outputFilename);
-                        DgnFileOpenMode open2 = DgnFileOpenMode.ReadWrite;
-                        DgnFileOwner fileOwner = DgnFile.Create(doc, open2);
+                        DgnFileOwner fileOwner = DgnFile.Create(doc, DgnFileOpenMode.ReadWrite);
 
                         fileOwner.DgnFile.LoadDgnFile(out open);
 
