@@ -305,7 +305,6 @@ namespace CreateFileORD
                 {
                 
                     File.Copy(seedFilename, outputFilename, true);
-                    FileAttributes fileAttributes = File.GetAttributes(outputFilename);
                     FileInfo fileInfo = new FileInfo(outputFilename);
                     // File.Copy keeps the seed's attributes, so a read-only seed would give a copy
                     // that cannot be opened for writing.
@@ -367,7 +366,6 @@ namespace CreateFileORD
             if (file.Exists)
             {
                 File.Copy(seedfilename, outfilename, true);
-                FileAttributes fileAttributes = File.GetAttributes(outfilename);
                 FileInfo fileInfo = new FileInfo(outfilename);
                 fileInfo.IsReadOnly = false;
                 fileInfo.LastWriteTime = DateTime.Now;
