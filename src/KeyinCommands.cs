@@ -260,7 +260,7 @@ namespace CreateFileORD
                             string actionLower = stAction.ToLower();
                             // Plot scale commands prompt the user, so they are skipped. Matching
                             // ignores case but not surrounding spaces.
-                            if(actionLower.ToLower() == "mdl l plotscale" || actionLower.ToLower() == "plotscale set")
+                            if(actionLower == "mdl l plotscale" || actionLower == "plotscale set")
                             {
                                 continue;
                             }
